@@ -38,7 +38,6 @@ public class camRotation : MonoBehaviour {
 	}
 
 	void RccActive(){
-		gameObject.GetComponent<RCC_Camera> ().enabled = true;
 		StartCoroutine ("StartingGame");
 	}
 
@@ -68,6 +67,7 @@ public class camRotation : MonoBehaviour {
 		}
 
 		// Removing this script stops the orbit; RCC_Camera then drives the camera alone.
+		gameObject.GetComponent<RCC_Camera> ().enabled = true;
 		Destroy (gameObject.GetComponent<camRotation> ());
 	}
 

@@ -184,13 +184,13 @@ public class JobTests {
 		Transform camera = countdown.transform, player = GameObject.FindGameObjectWithTag ("Player").transform;
 		Vector3 before = camera.position;
 		Assert.True (countdown.StartImage.activeSelf);
-		Assert.True (countdown.GetComponent<RCC_Camera> ().enabled);
 		Assert.Null (countdown.img.sprite);
 		foreach (string sprite in new[] { "img1", "img2", "img3", "imggo" }) {
 			Do ("wait 1");
 			Assert.Equal (sprite, countdown.img.sprite.name);
 		}
 		Assert.True (countdown.startGamePanel.activeSelf);
+		Assert.False (countdown.GetComponent<RCC_Camera> ().enabled);
 		Assert.NotEqual (before, camera.position);
 		Assert.Equal (Distance (before, player.position), Distance (camera.position, player.position), 3);
 		Vector3 toPlayer = (player.position - camera.position) * (1 / Distance (camera.position, player.position));
@@ -200,6 +200,7 @@ public class JobTests {
 		Assert.False (countdown.startGamePanel.activeSelf);
 		Assert.All (GameObject.FindGameObjectsWithTag ("Vehicle"), car => Assert.Equal (RigidbodyConstraints.None, car.GetComponent<Rigidbody> ().constraints));
 		Assert.Null (camera.GetComponent<camRotation> ());
+		Assert.True (camera.GetComponent<RCC_Camera> ().enabled);
 	}
 
 	static float Distance (Vector3 a, Vector3 b) {
