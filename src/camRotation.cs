@@ -27,8 +27,8 @@ public class camRotation : MonoBehaviour {
 		// RCC_Camera is held off so it does not fight the orbit in Update.
 		gameObject.GetComponent<RCC_Camera> ().enabled = false;
 		AICars = GameObject.FindGameObjectsWithTag ("Vehicle");
-		// A zero delay runs RccActive once Start has finished, on a later frame.
-		Invoke ("RccActive", 0.0f);
+		// A zero delay runs StartCountdown once Start has finished, on a later frame.
+		Invoke ("StartCountdown", 0.0f);
 
 	}
 
@@ -37,7 +37,7 @@ public class camRotation : MonoBehaviour {
 		transform.LookAt(target.transform.position);
 	}
 
-	void RccActive(){
+	void StartCountdown(){
 		StartCoroutine ("StartingGame");
 	}
 
