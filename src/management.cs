@@ -11,10 +11,10 @@ public class management : MonoBehaviour {
 	public void Boost(){
 		BoostShow.SetActive(true);
 		gameObject.GetComponent<Rigidbody>().velocity = transform.forward * 50;
-		Invoke ("func", 5.0f);
+		Invoke ("HideBoost", 5.0f);
 	}
 
-	void func (){
+	void HideBoost (){
 		BoostShow.SetActive(false);
 	}
 }
